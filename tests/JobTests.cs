@@ -46,7 +46,7 @@ public class JobTests
 	{
 		var shown = Run("story", ids);
 		foreach (var part in parts) Assert.Contains(part, shown[1]);
-		Assert.Matches("replyText text \".+\n.+\" ", shown[1]);
+		Assert.Matches("replyText text \"[^\"]+\n[^\"]+\" ", shown[1]);
 		Assert.Contains("PrizeGet destroyed", shown[2]);
 	}
 
