@@ -20,7 +20,6 @@ public class MovieOC : MonoBehaviour {
 		var textWaitTime = 1f;
 		var imgChangeTime = 1.5f;
 		var imgFadeTime = 0.5f;
-		var playWait = imgChangeTime * 6;
 		var waitAfterThank = 1f;
 
 		// First picture swap waits for both captions and the fade-in: 0.5*4 + 1*2 + 0.5 + 1 = 5.5
