@@ -49,7 +49,6 @@ public class PrizeGetOC : MonoBehaviour {
         Story story = FileC.instance.jsonStoryArr[ids];
         var words = UtilityFunc.StringToStringArray(story.replyContent);
         string prizeStr = string.Empty;
-        int prizeType = story.prizeType;
         // A prizeType of 0 grants nothing, but the text still reads " +N".
         if (story.prizeType > 0)
         {
@@ -69,17 +68,17 @@ public class PrizeGetOC : MonoBehaviour {
         // Example: 元宝 with prizeNum 50 gives "元宝 +50".
         prizeStr += " +";
         prizeStr += story.prizeNum.ToString();
-        if (prizeType == -2)
+        if (story.prizeType == -2)
         {
             prizeImg.sprite = Resources.Load<Sprite>("Images/Utility/gold");
         }
-        else if (prizeType == -1)
+        else if (story.prizeType == -1)
         {
             prizeImg.sprite = Resources.Load<Sprite>("Images/Utility/money");
         }
-        else if (prizeType > 0)
+        else if (story.prizeType > 0)
         {
-            prizeImg.sprite = Resources.Load<Sprite>("Images/Goods/goods" + prizeType + "m");
+            prizeImg.sprite = Resources.Load<Sprite>("Images/Goods/goods" + story.prizeType + "m");
         }
         prizeText.text = prizeStr;
 
