@@ -64,7 +64,7 @@ public class RoleBookOC : MonoBehaviour {
     private void AddRole(Role role, string snText, bool win)
     {
         GameObject obj = (GameObject)Resources.Load("Prefabs/RoleInBook");
-        Transform transform = (Transform)Instantiate(obj.transform, contentRT.transform);
+        Transform transform = Instantiate(obj.transform, contentRT.transform);
         RoleInBook roleObj = transform.GetComponent<RoleInBook>();
         roleObj.InitView(role.ids, role.name, snText, win);
     }
