@@ -61,11 +61,11 @@ public class RoleBookOC : MonoBehaviour {
             win = false;
         }
     }
-    private void AddRole(Role role, string snText, bool win)
+    private void AddRole(Role role, string winString, bool win)
     {
         GameObject obj = (GameObject)Resources.Load("Prefabs/RoleInBook");
         Transform transform = Instantiate(obj.transform, contentRT.transform);
         RoleInBook roleObj = transform.GetComponent<RoleInBook>();
-        roleObj.InitView(role.ids, role.name, snText, win);
+        roleObj.InitView(role.ids, role.name, winString, win);
     }
 }

@@ -9,12 +9,12 @@ public class RoleInBook : MonoBehaviour {
 	public Text nameText;
 	public Text winText;
 
-	public void InitView(int ids, string name, string snText, bool win)
+	public void InitView(int ids, string name, string winString, bool win)
 	{
 		roleImg.sprite = Resources.Load<Sprite>("Images/Role/role" + ids + "m");
 		//未战胜的角色置灰
 		roleImg.color = win ? Color.white : Color.gray;
 		nameText.text = name;
-		winText.text = snText;
+		winText.text = winString;
 	}
 }
