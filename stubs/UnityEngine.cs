@@ -24,7 +24,7 @@ public class Object
 	{
 		var copy = new GameObject(original.gameObject.name + "(Clone)");
 		copy.transform.SetParent(parent);
-		foreach (var c in original.gameObject.components.Skip(1)) copy.AddComponent(c.GetType());
+		foreach (var c in original.gameObject.components) copy.AddComponent(c.GetType());
 		return copy.transform;
 	}
 
